@@ -86,10 +86,11 @@ namespace ValroRex
                         foreach (String s in rk3.GetSubKeyNames())
                         {
                             // Each instance key under a matching VID/PID key is taken as one
-                            // device, and its Device Parameters key is read for the assigned
-                            // PortName.
+                            // device, and its Device Parameters key, where it has one, is read
+                            // for the assigned PortName.
                             RegistryKey rk4 = rk3.OpenSubKey(s).OpenSubKey("Device Parameters");
-                            comports.Add((string)rk4.GetValue("PortName"));
+                            if (rk4 != null)
+                                comports.Add((string)rk4.GetValue("PortName"));
                         }
                     }
                 }

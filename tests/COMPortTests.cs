@@ -24,6 +24,7 @@ namespace ValroRex
         [Fact]
         public void GetCOMPortFindsPresentBoard()
         {
+            Registry.LocalMachine.CreateSubKey(Enum + "\\USB\\VID_16C0&PID_0487\\2");
             PlugIn("VID_16C0&PID_0487", present);
             Assert.Equal(present, COMPort.getCOMPort());
         }
